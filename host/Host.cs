@@ -80,7 +80,7 @@ public static class Host
 			Send (b, "Update");
 		}
 		GUI.drawn.Clear ();
-		foreach (MonoBehaviour b in Behaviours ()) {
+		foreach (MonoBehaviour b in behaviours) {
 			Send (b, "OnGUI");
 		}
 		GUI.touchBegan = false;

@@ -17,7 +17,7 @@ public static class Levels
 	static T Add<T> (GameObject obj) where T : Component, new()
 	{
 		T component = obj.AddComponent<T> ();
-		foreach (var field in typeof(T).GetFields ().Where (f => f.FieldType == typeof(GUIStyle))) {
+		foreach (System.Reflection.FieldInfo field in typeof(T).GetFields ().Where (f => f.FieldType == typeof(GUIStyle))) {
 			field.SetValue (component, new GUIStyle { name = field.Name });
 		}
 		return component;
