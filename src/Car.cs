@@ -84,8 +84,8 @@ public class Car : MonoBehaviour {
 			// sets its flag for the following Update.
 			RotLeft = false;
 			RotRight = false;
-			// timeScale is global and persists across scene loads. It returns to 1 only when this
-			// play screen is drawn.
+			// timeScale is global and persists across scene loads. It returns to 1 when this
+			// play screen is drawn or Menu is pressed.
 			Time.timeScale = 1;
 			// Screen sizes are ints, so Screen.height/200 truncates: 1080 gives 5.
 			if (GUI.Button (new Rect (Screen.width/1.19f, Screen.height/200, Screen.width/6.3f, Screen.height/4.55f), string.Empty, Pause)) {
@@ -113,6 +113,7 @@ public class Car : MonoBehaviour {
 					Application.LoadLevel (NameLevelForRestart);
 			}
 			if (GUI.Button (new Rect (Screen.width/1.94f, Screen.height/1.3f, Screen.width/3.4f, Screen.height/5.4f), "Menu", Button)) {
+				Time.timeScale = 1;
 				Application.LoadLevel (0);
 			}
 
@@ -127,6 +128,7 @@ public class Car : MonoBehaviour {
 					_window = 0;
 			}
 			if (GUI.Button (new Rect (Screen.width/1.94f, Screen.height/1.3f, Screen.width/3.4f, Screen.height/5.4f), "Menu", Button)) {
+				Time.timeScale = 1;
 				Application.LoadLevel (0);
 			}
 		}

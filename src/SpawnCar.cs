@@ -72,9 +72,8 @@ public class SpawnCar : MonoBehaviour
 
 		if (TimeSpawn <= 0) {
 		
-			// The int overload of Range excludes its max, so indices run 0 to 4 and PointSpawn
-			// needs at least five entries.
-			Instantiate (Cars [Random.Range (0, Cars.Length)], PointSpawn [Random.Range (0,5)].transform.position, Quaternion.identity);
+			// The int overload of Range excludes its max, so indices run over every PointSpawn entry.
+			Instantiate (Cars [Random.Range (0, Cars.Length)], PointSpawn [Random.Range (0, PointSpawn.Length)].transform.position, Quaternion.identity);
 
 			if (timeSpawnDilenna > 5) {	
 				// The second bound drops from 1.2 at 5 to 0.2 at 30.
@@ -92,7 +91,7 @@ public class SpawnCar : MonoBehaviour
 
 		if (TimeSpawn_Coint <= 0) {
 		
-			Instantiate (Coint, PointSpawn [Random.Range (0,5)].transform.position, Quaternion.identity);
+			Instantiate (Coint, PointSpawn [Random.Range (0, PointSpawn.Length)].transform.position, Quaternion.identity);
 
 			// Gives 10 to 14 whole seconds.
 			TimeSpawn_Coint = Random.Range (10, 15);

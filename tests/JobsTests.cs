@@ -161,6 +161,12 @@ public class JobsTests
 		bot.transform.position = Player ().transform.position - new Vector3 (0, 0, 101);
 		Host.Frame ();
 		Assert.True (bot == null);
+		spawner.PointSpawn = spawner.PointSpawn.Take (2).ToArray ();
+		for (int i = 0; i < 20; i++) {
+			spawner.TimeSpawn = spawner.TimeSpawn_Coint = 0;
+			Host.Frame ();
+		}
+		Assert.True (Level.roots.Count (o => o.transform.position.x < -2 && (o.tag == "Bot" || o.name == "Coin(Clone)")) >= 40);
 	}
 
 	[Fact]
@@ -195,6 +201,7 @@ public class JobsTests
 			Assert.True (Shows ("" + Mathf.Round (Player ().MetreFloat)));
 			Tap (button);
 			Assert.Equal (button == "Restart" ? 2 : 0, Host.level);
+			Assert.Equal (1, Time.timeScale);
 		}
 		Assert.True (Shows ("Play"));
 	}
@@ -214,6 +221,7 @@ public class JobsTests
 		Tap ("Pause");
 		Tap ("Menu");
 		Assert.Equal (0, Host.level);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
