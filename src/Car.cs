@@ -36,7 +36,7 @@ public class Car : MonoBehaviour {
 			Speed += Time.deltaTime/6;
 		}
 		// Distance is speed times time, so 10 seconds at speed 9 adds 90.
-		MetreFloat = MetreFloat += Time.deltaTime * Speed;
+		MetreFloat += Time.deltaTime * Speed;
 
 		Me.transform.position = new Vector3 (Me.transform.position.x, Me.transform.position.y, Me.transform.position.z + Time.deltaTime * Speed);
 
