@@ -9,8 +9,8 @@ public class BotCar : MonoBehaviour {
 	
 	void Update () {
 		GameObject player = GameObject.FindGameObjectWithTag ("ScraptOfSpeed");
-		float s = 7f;
-		transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z + Time.deltaTime * s);
+		float speed = 7f;
+		transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z + Time.deltaTime * speed);
 		// Bots move at a fixed 7 units per second while the player goes faster, so they fall
 		// behind and are removed beyond 100 units.
 		if (Vector3.Distance (transform.position, player.transform.position) > 100f) {

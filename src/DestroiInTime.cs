@@ -3,7 +3,7 @@ using UnityEngine;
 public class DestroiInTime : MonoBehaviour {
 
 
-	private float T = 2;
+	private float TimeLeft = 2;
 
 	void Start () {
 	
@@ -11,8 +11,8 @@ public class DestroiInTime : MonoBehaviour {
 	
 	void Update () {
 		// Scaled time, so the 2-second countdown halts while paused.
-		T-= Time.deltaTime;
-		if (T <= 0) {
+		TimeLeft -= Time.deltaTime;
+		if (TimeLeft <= 0) {
 			Destroy (gameObject);
 		}
 	}

@@ -59,10 +59,10 @@ public class SpawnCar : MonoBehaviour
 
 		// FindGameObjectWithTag returns null when no object has the tag, and the next line then
 		// throws.
-		GameObject Object = GameObject.FindGameObjectWithTag ("LoockForwardObj");
+		GameObject forwardObj = GameObject.FindGameObjectWithTag ("LoockForwardObj");
 
 
-		this.transform.position = new Vector3 (this.transform.position.x, this.transform.position.y, Object.transform.position.z + 80);
+		this.transform.position = new Vector3 (this.transform.position.x, this.transform.position.y, forwardObj.transform.position.z + 80);
 
 		if (TimeSpawn > 0) {
 		
