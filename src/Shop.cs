@@ -252,8 +252,7 @@ public class Shop : MonoBehaviour
 
 		if(Shop_Menu == 2){
 
-			int SetRandom;
-			SetRandom = Random.Range (0, 3);
+			int SetRandom = Random.Range (0, 3);
 		
 			// OnGUI runs several times per frame. AddShow stops the video from being requested on
 			// every call, and it stays true for the life of this component.
