@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobsTests
+public class GameTests
 {
 	static void Open (int level)
 	{
